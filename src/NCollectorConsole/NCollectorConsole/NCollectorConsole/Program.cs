@@ -4,7 +4,7 @@ using Garsalix.Utils;
 using Garsalix.Utils.Interfaces;
 using Castle.Windsor;
 using CommonServiceLocator.WindsorAdapter;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using NCollector.Helper;
 using NCollector.License;
 using NCollectorStudio.ProjectSchema.v01;
