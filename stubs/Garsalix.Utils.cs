@@ -12,8 +12,6 @@ namespace Garsalix.Utils
 
     public static class Log
     {
-        public static void InitializeLogFactory(Log4NetLogFactory logFactory, bool configure)
-        {
-        }
+        public static void InitializeLogFactory(Log4NetLogFactory logFactory, bool configure) { }
     }
 }

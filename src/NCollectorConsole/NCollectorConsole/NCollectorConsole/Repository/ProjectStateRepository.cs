@@ -1,5 +1,3 @@
-using NCollectorStudio.Repository.Core;
-
 namespace NCollectorStudio.Repository.Core
 {
     public enum ProjectStatus { Running, Finished, Aborted }
@@ -13,9 +11,9 @@ namespace NCollectorStudio.Repository
     {
         private readonly string _stateFile = Path.Combine(targetFolder, "project.state");
 
-        public ProjectState Load() => File.Exists(_stateFile) ? new(Enum.Parse<ProjectStatus>(File.ReadAllText(_stateFile))) : null;
+        public Core.ProjectState Load() => File.Exists(_stateFile) ? new(Enum.Parse<Core.ProjectStatus>(File.ReadAllText(_stateFile))) : null;
 
-        public void Save(ProjectStatus status)
+        public void Save(Core.ProjectStatus status)
         {
             Directory.CreateDirectory(targetFolder);
             File.WriteAllText(_stateFile, status.ToString());

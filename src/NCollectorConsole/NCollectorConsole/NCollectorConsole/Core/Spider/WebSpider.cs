@@ -23,7 +23,7 @@ namespace Garsalix.Net.NCollector.Core.Spider
 
             for (var i = 0; i < urls.Count; i++)
             {
-                var file = Path.Combine(project.TargetFolder, Regex.Replace(urls[i].AbsolutePath, "/$", "/index.html")[1..]);
+                var file = Path.Combine(project.TargetFolder, Regex.Replace(urls[i].AbsolutePath, "/$|(?<=/[^./]+)$", "/index.html")[1..]);
 
                 try
                 {
@@ -33,13 +33,18 @@ namespace Garsalix.Net.NCollector.Core.Spider
                         Directory.CreateDirectory(Path.GetDirectoryName(file));
                         File.WriteAllBytes(file, content);
                     }
+
+                    urls.AddRange(Regex.Matches(File.ReadAllText(file), "href=\"([^\"#]*)").Select(match => new Uri(urls[i], match.Groups[1].Value)).Where(urls[0].IsBaseOf).Except(urls).ToList());
                 }
                 catch (HttpRequestException)
                 {
                     continue;
                 }
-
-                urls.AddRange(Regex.Matches(File.ReadAllText(file), "href=\"([^\"#]*)").Select(match => new Uri(urls[i], match.Groups[1].Value)).Where(urls[0].IsBaseOf).Except(urls).ToList());
+                catch
+                {
+                    stateRepository.Save(ProjectStatus.Aborted);
+                    throw;
+                }
             }
 
             stateRepository.Save(ProjectStatus.Finished);
