@@ -12,7 +12,6 @@ using NCollectorStudio.Repository;
 using NCollectorStudio.Repository.Core;
 using Nito.AsyncEx;
 using System;
-using System.Security.Cryptography;
 
 namespace Garsalix.Net.NCollector.ConsoleApplication
 {
